@@ -1,0 +1,7 @@
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace DorleRex.Launcher.Core;
+
+public enum UpdateMode { Update, Repair }
+public enum ServerState { Online, Offline, Maintenance }
