@@ -8,13 +8,15 @@ public sealed class PatchService(HttpClient http)
     {
         foreach (var (path, hash) in manifest.Files)
         {
-            var file = Path.Combine(directory, path);
-            if (mode == UpdateMode.Repair || !File.Exists(file) || verify && Convert.ToHexStringLower(SHA256.HashData(File.ReadAllBytes(file))) != hash)
+            var file = Path.GetFullPath(path, directory);
+            if (!file.StartsWith(Path.GetFullPath(directory + "/"))) throw new InvalidDataException(path);
+            if (!File.Exists(file))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(file)!);
-                await File.WriteAllBytesAsync(file, await http.GetByteArrayAsync(manifest.BaseUrl + path, ct), ct);
+                var data = await http.GetByteArrayAsync(manifest.BaseUrl + path, ct);
+                if (Convert.ToHexStringLower(SHA256.HashData(data)) != hash) throw new InvalidDataException(path);
+                await File.WriteAllBytesAsync(file, data, ct);
             }
-            progress?.Report(++completed);
         }
     }
 }
